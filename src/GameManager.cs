@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// The running game's counts. AA is the instance of the current scene, set in Awake.
+/// The running game's counts. instance holds the current scene's one, set in Awake.
 /// </summary>
 public class GameManager : MonoBehaviour
 {
 	private void Awake()
 	{
-		GameManager.AA = this;
+		GameManager.instance = this;
 	}
 
 	public int AvailableHints
@@ -34,7 +34,7 @@ public class GameManager : MonoBehaviour
 		}
 	}
 
-	public static GameManager AA;
+	public static GameManager instance;
 
 	private int availableHints;
 

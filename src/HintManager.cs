@@ -13,7 +13,7 @@ public class HintManager : MonoBehaviour
 		if (Vector3.Distance(base.transform.position, TileManager.nino.position) <= 0.51f || Vector3.Distance(base.transform.position, TileManager.nina.position) <= 0.51f)
 		{
 			AudioManager.Play2D("TakeHint");
-			GameManager.AA.AvailableHints++;
+			GameManager.instance.AvailableHints++;
 			// Destroy takes effect after this frame, so the rotation below still runs once.
 			UnityEngine.Object.Destroy(base.gameObject);
 		}

@@ -14,7 +14,7 @@ public class StarManager : MonoBehaviour
 		{
 			AudioManager.Play2D("Star");
 			// Adds one star to the current level's count.
-			GameManager.AA.CurrentLevelStars++;
+			GameManager.instance.CurrentLevelStars++;
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
 		base.transform.Rotate(0f, Time.deltaTime * 100f, 0f);

@@ -151,10 +151,10 @@ public class ScriptTests
 	}
 
 	[Fact]
-	public void HintNearEitherCharacterIsCollected() => PickUp<HintManager>("TakeHint", () => GameManager.AA.AvailableHints);
+	public void HintNearEitherCharacterIsCollected() => PickUp<HintManager>("TakeHint", () => GameManager.instance.AvailableHints);
 
 	[Fact]
-	public void StarNearEitherCharacterIsCollected() => PickUp<StarManager>("Star", () => GameManager.AA.CurrentLevelStars);
+	public void StarNearEitherCharacterIsCollected() => PickUp<StarManager>("Star", () => GameManager.instance.CurrentLevelStars);
 
 	private static void PickUp<T>(string sound, Func<int> collected) where T : MonoBehaviour, new()
 	{
