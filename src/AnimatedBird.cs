@@ -12,8 +12,7 @@ public class AnimatedBird : MonoBehaviour
 
 	private void Start()
 	{
-		Animation[] componentsInChildren = base.GetComponentsInChildren<Animation>();
-		foreach (Animation animation in componentsInChildren)
+		foreach (Animation animation in base.GetComponentsInChildren<Animation>())
 		{
 			// Every child Animation needs a clip of this name, or the indexer yields null.
 			animation["Take 001"].speed = 0.5f;
@@ -39,8 +38,7 @@ public class AnimatedBird : MonoBehaviour
 		{
 			// Sets absolute height in -1..1. For example, speed 10 gives one bob about every 6.3
 			// seconds.
-			float num = Mathf.Sin(Time.time * this.speed * 0.1f);
-			this.myTransform.position = new Vector3(this.myTransform.position.x, num, this.myTransform.position.z);
+			this.myTransform.position = new Vector3(this.myTransform.position.x, Mathf.Sin(Time.time * this.speed * 0.1f), this.myTransform.position.z);
 		}
 	}
 

@@ -17,9 +17,9 @@ public class FPS : MonoBehaviour
 		// shown as 60.00.
 		this.accum += Time.timeScale / Time.deltaTime;
 		this.frames++;
-		if ((double)this.timeleft <= 0.0)
+		if (this.timeleft <= 0f)
 		{
-			this._text.text = "FPS - " + (this.accum / (float)this.frames).ToString("f2");
+			this._text.text = "FPS - " + (this.accum / this.frames).ToString("f2");
 			this.timeleft = this.updateInterval;
 			this.accum = 0f;
 			this.frames = 0;
