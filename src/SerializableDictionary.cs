@@ -17,8 +17,8 @@ public class SerializableDictionary<TKey, TValue> : Dictionary<TKey, TValue>, IX
 
 	public void ReadXml(XmlReader reader)
 	{
-		XmlSerializer xmlSerializer = new XmlSerializer(typeof(TKey));
-		XmlSerializer xmlSerializer2 = new XmlSerializer(typeof(TValue));
+		XmlSerializer keySerializer = new XmlSerializer(typeof(TKey));
+		XmlSerializer valueSerializer = new XmlSerializer(typeof(TValue));
 		// Read this before Read(). A self-closing dictionary element has no end tag, so nothing
 		// more may be consumed.
 		bool isEmptyElement = reader.IsEmptyElement;
@@ -31,10 +31,10 @@ public class SerializableDictionary<TKey, TValue> : Dictionary<TKey, TValue>, IX
 		{
 			reader.ReadStartElement("item");
 			reader.ReadStartElement("key");
-			TKey key = (TKey)((object)xmlSerializer.Deserialize(reader));
+			TKey key = (TKey)keySerializer.Deserialize(reader);
 			reader.ReadEndElement();
 			reader.ReadStartElement("value");
-			TValue value = (TValue)((object)xmlSerializer2.Deserialize(reader));
+			TValue value = (TValue)valueSerializer.Deserialize(reader);
 			reader.ReadEndElement();
 
 			// Add throws if the XML holds the same key twice.
@@ -48,18 +48,17 @@ public class SerializableDictionary<TKey, TValue> : Dictionary<TKey, TValue>, IX
 
 	public void WriteXml(XmlWriter writer)
 	{
-		XmlSerializer xmlSerializer = new XmlSerializer(typeof(TKey));
-		XmlSerializer xmlSerializer2 = new XmlSerializer(typeof(TValue));
+		XmlSerializer keySerializer = new XmlSerializer(typeof(TKey));
+		XmlSerializer valueSerializer = new XmlSerializer(typeof(TValue));
 		// The calling serializer writes the enclosing element, so only item entries go out here.
-		foreach (TKey tkey in base.Keys)
+		foreach (TKey key in base.Keys)
 		{
 			writer.WriteStartElement("item");
 			writer.WriteStartElement("key");
-			xmlSerializer.Serialize(writer, tkey);
+			keySerializer.Serialize(writer, key);
 			writer.WriteEndElement();
 			writer.WriteStartElement("value");
-			TValue obj = base[tkey];
-			xmlSerializer2.Serialize(writer, obj);
+			valueSerializer.Serialize(writer, base[key]);
 			writer.WriteEndElement();
 			writer.WriteEndElement();
 		}
