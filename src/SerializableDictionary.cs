@@ -6,10 +6,6 @@ using System.Xml.Serialization;
 [XmlRoot("dictionary")]
 public class SerializableDictionary<TKey, TValue> : Dictionary<TKey, TValue>, IXmlSerializable
 {
-	public SerializableDictionary()
-	{
-	}
-
 	public XmlSchema GetSchema()
 	{
 		return null;

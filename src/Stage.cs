@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class Stage
 {
-	public Stage()
-	{
-	}
-
 	public string Name
 	{
 		get
